@@ -104,10 +104,10 @@ public class GameManger : MonoBehaviour
 		}
 		
 		
-		if (ScoreManager.levelManager [currentlevel].missontype == Properties.MissonType.TimeChallenge) {
+		if (ScoreManager.levelManager [currentlevel].missontype == Properties.MissonType.SoloRace) {
 
 						if (Value.Equals (true)) {
-								// TimeChallenge: 3 stars for an exact MaxScore, 2 at or below
+								// SoloRace: 3 stars for an exact MaxScore, 2 at or below
 								// minScore, otherwise 1.
 								if (Score == ScoreManager.levelManager [currentlevel].MaxScore) {
 										
