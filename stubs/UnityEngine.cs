@@ -148,7 +148,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Color
@@ -187,13 +186,13 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        const string File = "PlayerPrefs.txt";
+        const string Saved = "PlayerPrefs.txt";
         static Dictionary<string, int> values;
 
         static Dictionary<string, int> Values()
         {
-            return values ??= System.IO.File.Exists(File)
-                ? System.IO.File.ReadAllLines(File).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
+            return values ??= File.Exists(Saved)
+                ? File.ReadAllLines(Saved).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
                 : new Dictionary<string, int>();
         }
 
@@ -202,13 +201,13 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             Values()[key] = value;
-            System.IO.File.WriteAllLines(File, values.Select(p => p.Key + "=" + p.Value));
+            File.WriteAllLines(Saved, values.Select(p => p.Key + "=" + p.Value));
         }
 
         public static void DeleteAll()
         {
             values = new Dictionary<string, int>();
-            System.IO.File.Delete(File);
+            File.Delete(Saved);
         }
     }
 
