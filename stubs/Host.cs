@@ -33,7 +33,7 @@ namespace UnityEngine
             Time.timeSinceLevelLoad += Time.deltaTime;
             if (pending != null)
                 pending.progress = 1;
-            var behaviours = GameObject.live.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+            var behaviours = GameObject.ActiveComponents().OfType<MonoBehaviour>().ToList();
             foreach (var behaviour in behaviours.Where(b => !b.started))
             {
                 behaviour.started = true;

@@ -18,7 +18,7 @@ namespace UnityEngine
 
         public static Object[] FindObjectsOfType(Type type)
         {
-            var found = GameObject.live.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+            var found = GameObject.ActiveComponents().Where(type.IsInstanceOfType).ToArray();
             var result = Array.CreateInstance(type, found.Length);
             Array.Copy(found, result, found.Length);
             return (Object[])result;
@@ -69,6 +69,8 @@ namespace UnityEngine
             foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
                 Invoke(behaviour, method, value);
         }
+
+        internal static IEnumerable<Component> ActiveComponents() { return live.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList(); }
 
         public static GameObject Find(string name) { return live.FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
 
@@ -290,7 +292,7 @@ namespace UnityEngine
             var length = direction.magnitude;
             var d = direction * (1 / length);
             var nearest = maxDistance;
-            foreach (var collider in GameObject.live.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>())
+            foreach (var collider in GameObject.ActiveComponents().OfType<Collider>())
             {
                 if (collider is WheelCollider)
                     continue;
