@@ -64,7 +64,7 @@ private	AudioClip audioclip;
 	{
 
 		// Only the active point counts. Hitting any other point does nothing.
-		if(collider.gameObject == points[currentwaypoint].gameObject && Constants.Isgameover==false){
+		if(Constants.Isgameover==false && collider.gameObject == points[currentwaypoint].gameObject){
 
 			points[currentwaypoint].gameObject.SetActive(false);
 			GetComponent<AudioSource>().PlayOneShot(audioclip);

@@ -129,9 +129,9 @@ public class GameManger : MonoBehaviour
 
 								levelmessages.GetComponent<Text> ().text = ScoreManager.levelManager [currentlevel].missionfailmessage;
 						}
-		// If Value is false, missionstars keeps its previous value, 0 on first use, and that value
-		// is saved.
-		PlayerPrefs.SetInt("Stars"+currentlevel,missionstars);
+		// If Value is false, missionstars keeps its previous value, 0 on first use. Only a count
+		// above the saved one is stored.
+		PlayerPrefs.SetInt("Stars"+currentlevel,System.Math.Max(missionstars,PlayerPrefs.GetInt("Stars"+currentlevel)));
 		}
 		if (ScoreManager.levelManager [currentlevel].missontype == Properties.MissonType.GangsterChase) {
 			
@@ -158,7 +158,7 @@ public class GameManger : MonoBehaviour
 				
 				levelmessages.GetComponent<Text> ().text = ScoreManager.levelManager [currentlevel].missionfailmessage + "\nYour MaxDistance is :" + Score ;
 			}
-			PlayerPrefs.SetInt("Stars"+currentlevel,missionstars);
+			PlayerPrefs.SetInt("Stars"+currentlevel,System.Math.Max(missionstars,PlayerPrefs.GetInt("Stars"+currentlevel)));
 		}
 		if (ScoreManager.levelManager [currentlevel].missontype == Properties.MissonType.Tennisballs) {
 			
@@ -185,7 +185,7 @@ public class GameManger : MonoBehaviour
 				
 				levelmessages.GetComponent<Text> ().text = ScoreManager.levelManager [currentlevel].missionfailmessage + "\nYour tennis balls are :" + Score ;
 			}
-			PlayerPrefs.SetInt("Stars"+currentlevel,missionstars);
+			PlayerPrefs.SetInt("Stars"+currentlevel,System.Math.Max(missionstars,PlayerPrefs.GetInt("Stars"+currentlevel)));
 		}if (ScoreManager.levelManager [currentlevel].missontype == Properties.MissonType.Boxes) {
 			
 			if (Value.Equals (true)) {
@@ -209,7 +209,7 @@ public class GameManger : MonoBehaviour
 				
 				levelmessages.GetComponent<Text> ().text = ScoreManager.levelManager [currentlevel].missionfailmessage + "\nYour boxes are :" + Score ;
 			}
-			PlayerPrefs.SetInt("Stars"+currentlevel,missionstars);
+			PlayerPrefs.SetInt("Stars"+currentlevel,System.Math.Max(missionstars,PlayerPrefs.GetInt("Stars"+currentlevel)));
 		}if (ScoreManager.levelManager [currentlevel].missontype == Properties.MissonType.MonsterChase) {
 			
 			if (Value.Equals (true)) {
@@ -233,7 +233,7 @@ public class GameManger : MonoBehaviour
 				
 				levelmessages.GetComponent<Text> ().text = ScoreManager.levelManager [currentlevel].missionfailmessage + "\nYour MaxDistance is :" + Score ;
 			}
-			PlayerPrefs.SetInt("Stars"+currentlevel,missionstars);
+			PlayerPrefs.SetInt("Stars"+currentlevel,System.Math.Max(missionstars,PlayerPrefs.GetInt("Stars"+currentlevel)));
 		}
 		if (ScoreManager.levelManager [currentlevel].missontype == Properties.MissonType.GroundRace) {
 			
@@ -271,7 +271,7 @@ public class GameManger : MonoBehaviour
 				levelmessages.GetComponent<Text> ().text = temp + "\nYour time is :" + Score ;
 				StartCoroutine (StarsDelay ());
 			}
-			PlayerPrefs.SetInt("Stars"+currentlevel,missionstars);
+			PlayerPrefs.SetInt("Stars"+currentlevel,System.Math.Max(missionstars,PlayerPrefs.GetInt("Stars"+currentlevel)));
 		}
 	}
 	

@@ -24,8 +24,7 @@ public class LapManager : MonoBehaviour {
 	}
 	void Update () {
 		if (LapsNumber) {
-			// The display always shows "/ 2" whatever TotalLaps is.
-			LapsNumber.text=CurrentLap.ToString()+" / "+2;
+			LapsNumber.text=CurrentLap.ToString()+" / "+TotalLaps;
 		}
 	}
 	void OnTriggerEnter (Collider collider)

@@ -35,7 +35,7 @@ public class ScoreManager
 
 		// Score bounds pair with the labels under the same key in missonscores. For example, key 1
 		// compares distance against 26 and 36.
-		levelManager.Add (0, new Properties { missionachived =true,MaxScore = 1, minScore = 3,missonachivemessage="You won the race !",missonpassmessage="Mission Achived",missionfailmessage="Mission Achived",missionobjective = "Be the first in the race",missontype=Properties.MissonType.SoloRace});
+		levelManager.Add (0, new Properties { missionachived =true,MaxScore = 1, minScore = 3,missonachivemessage="You won the race !",missonpassmessage="Mission Achived",missionfailmessage="Mission Failed",missionobjective = "Be the first in the race",missontype=Properties.MissonType.SoloRace});
 		levelManager.Add (1, new Properties { missionachived =true,MaxScore = 26, minScore = 36,missonachivemessage="You have Chased the Jeep",missonpassmessage="Mission Achived",missionfailmessage="You have been out run !",missionobjective = "Try to follow the Jeep",missontype=Properties.MissonType.GangsterChase});
 		levelManager.Add (2, new Properties { missionachived =true,MaxScore = 3, minScore = 2 ,missonachivemessage="You have transported the tennis balls ! ",missonpassmessage="Mission Achived",missionfailmessage="All Tennis balls have fallen",missionobjective = "Don't drop the tennis balls !",missontype=Properties.MissonType.Tennisballs});
 		levelManager.Add (3, new Properties { missionachived =true,MaxScore = 3, minScore = 2,missonachivemessage="You have transported the Boxes ! ",missonpassmessage="Mission Achived",missionfailmessage="All Boxes have fallen",missionobjective = "Don't drop the Boxes !",missontype=Properties.MissonType.Boxes});

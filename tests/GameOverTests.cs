@@ -49,6 +49,7 @@ public class GameOverTests : GameTest
         manager.GameOverMessage(true, 1);
 
         Assert.True(manager.GameOverdialog.activeSelf);
+        Assert.Contains("AdMob: interstitial shown", log.ToString());
         Assert.False(manager.Controls.activeSelf);
         Assert.False(manager.rightcontrolmanager.activeSelf);
         Assert.True(Constants.Isgameover);
@@ -65,6 +66,15 @@ public class GameOverTests : GameTest
         }
     }
 
+    [Fact]
+    public void ALowerResultOnAReplayKeepsTheStarsSavedBefore()
+    {
+        PlayerPrefs.SetInt("Stars0", 3);
+        Level(1).GameOverMessage(false, 4);
+
+        Assert.Equal(3, PlayerPrefs.GetInt("Stars0"));
+    }
+
     /// <summary>
     /// The stars and message of each mission type, on success and on failure: the race rates the
     /// place, the chases the largest distance, the cargo runs the items left, and the ground race
@@ -73,8 +83,8 @@ public class GameOverTests : GameTest
     [Theory]
     [InlineData(1, true, 1, 3, "You won the race !\nYour Position is :1")]
     [InlineData(1, true, 3, 2, "Mission Achived\nYour Position is :3")]
-    [InlineData(1, true, 4, 1, "Mission Achived\nYour Position is :4")]
-    [InlineData(1, false, 4, 0, "Mission Achived")]
+    [InlineData(1, true, 4, 1, "Mission Failed\nYour Position is :4")]
+    [InlineData(1, false, 4, 0, "Mission Failed")]
     [InlineData(2, true, 26, 3, "You have Chased the Jeep\nYour MaxDistance is :26")]
     [InlineData(2, true, 36, 2, "Mission Achived\nYour MaxDistance is :36")]
     [InlineData(2, true, 37, 1, "You have been out run !\nYour MaxDistance is :37")]

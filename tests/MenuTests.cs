@@ -42,7 +42,7 @@ public class MenuTests : GameTest
     {
         Start(platform);
 
-        foreach (var line in new[] { "AdMob: BANNER banner loaded", "Unity Ads initialized", "Chartboost: interstitial cached", "AdMob: banner shown",
+        foreach (var line in new[] { "AdMob: BANNER banner loaded", "Unity Ads initialized", "Chartboost: interstitial cached", "AdMob: banner shown", "AdMob: interstitial loaded",
                                      "StartApp: initialized", "AdColony configured", "Leadbolt: session started" })
             Assert.Equal(setUp, log.ToString().Contains(line));
     }
