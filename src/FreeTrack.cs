@@ -6,20 +6,20 @@ using UnityEngine.UI;
 /// </summary>
 public class FreeTrack : MonoBehaviour {
 	public Transform[] points;
-	private WheelCollider[] wc;
+	private WheelCollider[] wheels;
 	private RaycastHit hit;
 	public Text groundtouch;
 	public Text timer;
-	private bool ishit;
+	private bool groundtouched;
 	private float time_offset;
 	private float start_time;
 	private int currentwaypoint;
 
 private	AudioClip audioclip;
 	void Start () {
-			wc=transform.GetComponentsInChildren<WheelCollider>();
+			wheels=transform.GetComponentsInChildren<WheelCollider>();
 		audioclip=(AudioClip)Resources.Load("sounds/CoinGrab", typeof(AudioClip));
-			ishit=false;
+			groundtouched=false;
 			currentwaypoint=0;
 	}
 
@@ -28,15 +28,15 @@ private	AudioClip audioclip;
 	
 
 		if (Constants.Isgameover == false && Constants.Isgamestarted) {
-			if(ishit==false){
-			foreach (WheelCollider wm in wc) {
+			if(groundtouched==false){
+			foreach (WheelCollider wheel in wheels) {
 
-				// Only hits within 10 units below a wheel count. ishit latches on the first Ground
+				// Only hits within 10 units below a wheel count. groundtouched latches on the first Ground
 				// hit and is never cleared.
-				if (Physics.Raycast (wm.transform.position, -Vector3.up, out hit, 10f) && hit.collider.tag == "Ground") {
+				if (Physics.Raycast (wheel.transform.position, -Vector3.up, out hit, 10f) && hit.collider.tag == "Ground") {
 					groundtouch.color=Color.red;
 					groundtouch.text="Yes";
-					ishit=true;
+					groundtouched=true;
 				
 					break;
 				}
@@ -74,7 +74,7 @@ private	AudioClip audioclip;
 
 				// After the last point the result passes the ground flag and the rounded seconds
 				// to the game over screen.
-				GameObject.Find("Main Camera").GetComponent<GameManger>().GameOverMessage(ishit,Mathf.Round(time_offset));
+				GameObject.Find("Main Camera").GetComponent<GameManger>().GameOverMessage(groundtouched,Mathf.Round(time_offset));
 			
 			}
 			else{

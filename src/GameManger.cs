@@ -16,11 +16,11 @@ public class GameManger : MonoBehaviour
 	public  Transform[] messages;
 	AudioClip Win;
 	AudioClip starsound;
-	AudioClip clik;
+	AudioClip click;
 	private ScoreManager scoremanager;
 	int missionstars;
 	int currentlevel;
-	string temp;
+	string resultmessage;
     
     void Start()
     {	
@@ -42,7 +42,7 @@ public class GameManger : MonoBehaviour
 		currentlevel=Application.loadedLevel-2;
 		Win = (AudioClip)Resources.Load("sounds/win", typeof(AudioClip));
 		starsound=(AudioClip)Resources.Load("sounds/CoinGrab", typeof(AudioClip));
-		clik=(AudioClip)Resources.Load("sounds/ButtonClick", typeof(AudioClip));
+		click=(AudioClip)Resources.Load("sounds/ButtonClick", typeof(AudioClip));
 	
 	}
 	
@@ -52,7 +52,7 @@ public class GameManger : MonoBehaviour
 
 	public void Pause_click()
 	{	if(Constants.Isgameover==false){
-		GetComponent<AudioSource>().PlayOneShot(clik);
+		GetComponent<AudioSource>().PlayOneShot(click);
 
 	
 		pauseDialog.SetActive (true);
@@ -96,11 +96,11 @@ public class GameManger : MonoBehaviour
 		Constants.Isgameover=true;
 		GetComponent<AudioSource>().PlayOneShot(Win);
         // Every car is handbraked, the AI cars as well as the player.
-        RCCCarControllerV2[] allTheChildren = UnityEngine.Object.FindObjectsOfType(typeof(RCCCarControllerV2)) as RCCCarControllerV2[];
-		foreach(RCCCarControllerV2 i in allTheChildren)
+        RCCCarControllerV2[] allCars = UnityEngine.Object.FindObjectsOfType(typeof(RCCCarControllerV2)) as RCCCarControllerV2[];
+		foreach(RCCCarControllerV2 car in allCars)
 		{
 			
-			i.mobileHandbrake=true;
+			car.mobileHandbrake=true;
 		}
 		
 		
@@ -112,17 +112,17 @@ public class GameManger : MonoBehaviour
 								if (Score == ScoreManager.levelManager [currentlevel].MaxScore) {
 										
 										missionstars = 3;
-										temp = ScoreManager.levelManager [currentlevel].missonachivemessage;		
+										resultmessage = ScoreManager.levelManager [currentlevel].missonachivemessage;		
 								} else
 								if (Score <= ScoreManager.levelManager [currentlevel].minScore) {
 										missionstars = 2;
-										temp = ScoreManager.levelManager [currentlevel].missonpassmessage;		
+										resultmessage = ScoreManager.levelManager [currentlevel].missonpassmessage;		
 								} else {
 										missionstars = 1;
-										temp = ScoreManager.levelManager [currentlevel].missionfailmessage;
+										resultmessage = ScoreManager.levelManager [currentlevel].missionfailmessage;
 								}
 
-									levelmessages.GetComponent<Text> ().text = temp + "\nYour Position is :" + Score ;
+									levelmessages.GetComponent<Text> ().text = resultmessage + "\nYour Position is :" + Score ;
 									StartCoroutine (StarsDelay ());
 
 						} else {
@@ -141,17 +141,17 @@ public class GameManger : MonoBehaviour
 				if (Score <=  ScoreManager.levelManager [currentlevel].MaxScore) {
 					
 					missionstars = 3;
-					temp = ScoreManager.levelManager [currentlevel].missonachivemessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonachivemessage;		
 				} else
 				if (Score <= ScoreManager.levelManager [currentlevel].minScore) {
 					missionstars = 2;
-					temp = ScoreManager.levelManager [currentlevel].missonpassmessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonpassmessage;		
 				} else {
 					missionstars = 1;
-					temp = ScoreManager.levelManager [currentlevel].missionfailmessage;
+					resultmessage = ScoreManager.levelManager [currentlevel].missionfailmessage;
 				}
 				
-				levelmessages.GetComponent<Text> ().text = temp + "\nYour MaxDistance is :" + Score ;
+				levelmessages.GetComponent<Text> ().text = resultmessage + "\nYour MaxDistance is :" + Score ;
 				StartCoroutine (StarsDelay ());
 				
 			} else {
@@ -168,17 +168,17 @@ public class GameManger : MonoBehaviour
 				if (Score == ScoreManager.levelManager [currentlevel].MaxScore) {
 					
 					missionstars = 3;
-					temp = ScoreManager.levelManager [currentlevel].missonachivemessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonachivemessage;		
 				} else
 				if (Score == ScoreManager.levelManager [currentlevel].minScore) {
 					missionstars = 2;
-					temp = ScoreManager.levelManager [currentlevel].missonpassmessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonpassmessage;		
 				} else {
 					missionstars = 1;
-					temp = ScoreManager.levelManager [currentlevel].missonpassmessage;
+					resultmessage = ScoreManager.levelManager [currentlevel].missonpassmessage;
 				}
 				
-				levelmessages.GetComponent<Text> ().text = temp + "\nYour tennis balls are" + Score ;
+				levelmessages.GetComponent<Text> ().text = resultmessage + "\nYour tennis balls are" + Score ;
 				StartCoroutine (StarsDelay ());
 				
 			} else {
@@ -192,17 +192,17 @@ public class GameManger : MonoBehaviour
 				if (Score == ScoreManager.levelManager [currentlevel].MaxScore) {
 					
 					missionstars = 3;
-					temp = ScoreManager.levelManager [currentlevel].missonachivemessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonachivemessage;		
 				} else
 				if (Score == ScoreManager.levelManager [currentlevel].minScore) {
 					missionstars = 2;
-					temp = ScoreManager.levelManager [currentlevel].missonpassmessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonpassmessage;		
 				} else {
 					missionstars = 1;
-					temp = ScoreManager.levelManager [currentlevel].missonpassmessage;
+					resultmessage = ScoreManager.levelManager [currentlevel].missonpassmessage;
 				}
 				
-				levelmessages.GetComponent<Text> ().text = temp + "\nYour Boxes are" + Score ;
+				levelmessages.GetComponent<Text> ().text = resultmessage + "\nYour Boxes are" + Score ;
 				StartCoroutine (StarsDelay ());
 				
 			} else {
@@ -216,17 +216,17 @@ public class GameManger : MonoBehaviour
 				if (Score <= ScoreManager.levelManager [currentlevel].MaxScore) {
 					
 					missionstars = 3;
-					temp = ScoreManager.levelManager [currentlevel].missonachivemessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonachivemessage;		
 				} else
 				if (Score <= ScoreManager.levelManager [currentlevel].minScore) {
 					missionstars = 2;
-					temp = ScoreManager.levelManager [currentlevel].missonpassmessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonpassmessage;		
 				} else {
 					missionstars = 1;
-					temp = ScoreManager.levelManager [currentlevel].missionfailmessage;
+					resultmessage = ScoreManager.levelManager [currentlevel].missionfailmessage;
 				}
 				
-				levelmessages.GetComponent<Text> ().text = temp + "\nYour MaxDistance is :" + Score ;
+				levelmessages.GetComponent<Text> ().text = resultmessage + "\nYour MaxDistance is :" + Score ;
 				StartCoroutine (StarsDelay ());
 				
 			} else {
@@ -243,32 +243,32 @@ public class GameManger : MonoBehaviour
 				if (Score <=  ScoreManager.levelManager [currentlevel].MaxScore) {
 					
 					missionstars = 3;
-					temp = ScoreManager.levelManager [currentlevel].missonachivemessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonachivemessage;		
 				} else
 				if (Score <= ScoreManager.levelManager [currentlevel].minScore) {
 					missionstars = 2;
-					temp = ScoreManager.levelManager [currentlevel].missonpassmessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonpassmessage;		
 				} else {
 					missionstars = 1;
-					temp = ScoreManager.levelManager [currentlevel].missionfailmessage;
+					resultmessage = ScoreManager.levelManager [currentlevel].missionfailmessage;
 				}
 				
-				levelmessages.GetComponent<Text> ().text = temp + "\nYour time is :" + Score ;
+				levelmessages.GetComponent<Text> ().text = resultmessage + "\nYour time is :" + Score ;
 				StartCoroutine (StarsDelay ());
 				
 			} else {
 				if (Score <=  ScoreManager.levelManager [currentlevel].MaxScore) {
 					
 					missionstars = 2;
-					temp = ScoreManager.levelManager [currentlevel].missonachivemessage;		
+					resultmessage = ScoreManager.levelManager [currentlevel].missonachivemessage;		
 				}
 
 				else {
 					missionstars = 1;
-					temp = ScoreManager.levelManager [currentlevel].missonpassmessage;
+					resultmessage = ScoreManager.levelManager [currentlevel].missonpassmessage;
 				}
 				
-				levelmessages.GetComponent<Text> ().text = temp + "\nYour time is :" + Score ;
+				levelmessages.GetComponent<Text> ().text = resultmessage + "\nYour time is :" + Score ;
 				StartCoroutine (StarsDelay ());
 			}
 			PlayerPrefs.SetInt("Stars"+currentlevel,System.Math.Max(missionstars,PlayerPrefs.GetInt("Stars"+currentlevel)));

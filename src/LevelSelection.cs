@@ -24,8 +24,8 @@ public class LevelSelection : MonoBehaviour {
 		for(int i=0; i<button.Length; i++){
 			// Lights one child of each button per saved star, so each button needs a child for
 			// every possible star.
-			int m=PlayerPrefs.GetInt("Stars"+i);
-			for(int t=0;t<m;t++){
+			int starcount=PlayerPrefs.GetInt("Stars"+i);
+			for(int t=0;t<starcount;t++){
 		button[i].GetChild(t).transform.gameObject.SetActive(true);
 			}
 		}

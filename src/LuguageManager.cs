@@ -11,9 +11,9 @@ public class LuguageManager : MonoBehaviour {
 	public Text tennisballs;
 	void Start () {
 
-		foreach (Collisiondetecter deteck in detecter) {
+		foreach (Collisiondetecter detector in detecter) {
 						// Each detector removes at most one ball.
-						deteck.collisionEvent += AddEconomy;
+						detector.collisionEvent += LoseBall;
 				}
 
 	}
@@ -46,7 +46,7 @@ public class LuguageManager : MonoBehaviour {
 
 
 
-	void AddEconomy () {
+	void LoseBall () {
 		
 		totalballs --;
 	}

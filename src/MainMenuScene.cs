@@ -41,7 +41,7 @@ public class MainMenuScene : MonoBehaviour {
 
 		mainColor = new Color(1,1,1);
 		secondcolor = new Color (1,1,1,0.6f);
-		SetRefrences ();
+		ShowVideoAd ();
 	
 	}
 	// Update is called once per frame
@@ -86,7 +86,7 @@ public class MainMenuScene : MonoBehaviour {
 
 
 	#region SetMainMenu
-	void SetRefrences()
+	void ShowVideoAd()
 	{
 
 		// Alternates Unity Ads and AdColony on each call. The flag lives in PlayerPrefs, so the
@@ -107,7 +107,7 @@ public class MainMenuScene : MonoBehaviour {
 		spriterenderer.material.color =  new Color (1,1,1,1);
 		spriterenderer.gameObject.SetActive (false);
 
-		SetRefrences ();
+		ShowVideoAd ();
 	}
 
 	#endregion

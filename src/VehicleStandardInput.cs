@@ -7,7 +7,7 @@ public class VehicleStandardInput : MonoBehaviour {
     /// <summary>
     /// Null means no steer button is held. The last side pressed stays until Reset_steer.
     /// </summary>
-    private Nullable<SteeringInput> steerinput=null;
+    private Nullable<SteeringInput> steerbutton=null;
 
     public RCCCarControllerV2 target;
 
@@ -58,17 +58,17 @@ public class VehicleStandardInput : MonoBehaviour {
     public void Left_press()
     {
         Constants.Isgamestarted = true;
-        steerinput = SteeringInput.Left;
+        steerbutton = SteeringInput.Left;
     }
 	
     public void Right_press()
     {
         Constants.Isgamestarted = true;
-        steerinput = SteeringInput.Right;
+        steerbutton = SteeringInput.Right;
     }
 
 	public void Reset_steer(){
-		steerinput = null;
+		steerbutton = null;
 	}
 	public void Apply_handbrake(){
 
@@ -78,11 +78,11 @@ public class VehicleStandardInput : MonoBehaviour {
 
     void FixedUpdate()
     {
-        if (steerinput == SteeringInput.Left)
+        if (steerbutton == SteeringInput.Left)
             steerInput = -1.0f;
-        if (steerinput == SteeringInput.Right)
+        if (steerbutton == SteeringInput.Right)
             steerInput = 1.0f;
-        if (steerinput==null)
+        if (steerbutton==null)
             steerInput = 0.0f;
 
 
