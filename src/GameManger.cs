@@ -27,7 +27,7 @@ public class GameManger : MonoBehaviour
 		if(Application.platform == RuntimePlatform.Android)
 		{
 		
-			adstest.Instance.CacheLeatbolt();
+			adstest.Instance.CacheLeadbolt();
 		}
 	
 		Constants.Isgameover = false;
@@ -58,7 +58,7 @@ public class GameManger : MonoBehaviour
 		pauseDialog.SetActive (true);
 			Controls.SetActive(false);
 			rightcontrolmanager.SetActive (false);
-			adstest.Instance.ShowChatboost();
+			adstest.Instance.ShowChartboost();
 			AudioListener.volume =0f;		
             // The game freezes until a scene reload, since the code shown never restores
             // timeScale.
@@ -75,7 +75,7 @@ public class GameManger : MonoBehaviour
 	}
 
 	public void Restart_Click(){
-		StartCoroutine(adstest.Instance.ShowLeadboltIntertestial());
+		StartCoroutine(adstest.Instance.ShowLeadboltInterstitial());
 		Application.LoadLevel(Application.loadedLevel);
 	}
 	/// <summary>

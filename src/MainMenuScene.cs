@@ -30,13 +30,13 @@ public class MainMenuScene : MonoBehaviour {
 		if (Application.platform == RuntimePlatform.Android) {
 			adstest.Instance.Load_Admob_Banner ();
 			adstest.Instance.InitializeUnityAds ();
-			adstest.Instance.InitChatboost ();
-			adstest.Instance.Show_Admob_Bnanner ();
+			adstest.Instance.InitChartboost ();
+			adstest.Instance.Show_Admob_Banner ();
 			adstest.Instance.Load_Admob_InterstitialAd ();
 			adstest.Instance.Init_StartApp ();
-			adstest.Instance.InitializeAdsColony ();
+			adstest.Instance.InitializeAdColony ();
 
-			adstest.Instance.InitLeatbolt ();
+			adstest.Instance.InitLeadbolt ();
 		}
 
 		mainColor = new Color(1,1,1);

@@ -15,13 +15,13 @@ public class adstest
     public static string AppID ="YOUR_ADCOLONY_APP_ID";
 	public static string Appversion = string.Empty;
 	public static string ZoneID = "YOUR_ADCOLONY_ZONE_ID";
-	public static string leatboltApiKey = "YOUR_LEADBOLT_API_KEY";
+	public static string leadboltApiKey = "YOUR_LEADBOLT_API_KEY";
 
 
     public string AdmobBannerId = string.Empty;
-    public string AdmobIntertestialID = string.Empty;
+    public string AdmobInterstitialID = string.Empty;
 
-    public string UntiyAdId = "YOUR_UNITY_ADS_GAME_ID";
+    public string UnityAdId = "YOUR_UNITY_ADS_GAME_ID";
 
     private static adstest _instance;
 
@@ -41,7 +41,7 @@ public class adstest
 	// unity ads
 	public void InitializeUnityAds (bool testmode = false)
 	{
-        Advertisement.Initialize (UntiyAdId, testmode);
+        Advertisement.Initialize (UnityAdId, testmode);
 	}
 
 	// Advertisement Banner
@@ -51,18 +51,18 @@ public class adstest
 		AdmobAd.Instance ().LoadBannerAd (AdmobAd.BannerAdType.BANNER, AdmobAd.AdLayout.BOTTOM_CENTER);
 	}
 
-	public void Show_Admob_Bnanner ()
+	public void Show_Admob_Banner ()
 	{
 		AdmobAd.Instance ().ShowBannerAd ();
 	}
-	// initialize chatboost ads
-	public void InitChatboost ()
+	// initialize Chartboost ads
+	public void InitChartboost ()
 	{
 		CBExternal.cacheInterstitial (CBLocation.Default);
 	}
 
-	// show chatboost ads 
-	public void ShowChatboost ()
+	// show Chartboost ads 
+	public void ShowChartboost ()
 	{
 		CBExternal.showInterstitial (CBLocation.Default);
 	}
@@ -91,7 +91,7 @@ public class adstest
     }
 		
 
-	public void InitializeAdsColony()
+	public void InitializeAdColony()
 	{
 		AdColony.Configure(
 			Appversion, // Arbitrary app version
@@ -108,20 +108,20 @@ public class adstest
 		AdColony.ShowVideoAd( ZoneID );
 	}
 
-	public IEnumerator ShowLeadboltIntertestial()
+	public IEnumerator ShowLeadboltInterstitial()
 	{
-		// Uses the same "inapp" placement as CacheLeatbolt.
+		// Uses the same "inapp" placement as CacheLeadbolt.
 		while(!AppTrackerAndroid.isAdReady( "inapp" ))
 			yield return null;		
 		AppTrackerAndroid.loadModule( "inapp" ); // Display a "Full Page" module
 	}
 
-	public void InitLeatbolt()
+	public void InitLeadbolt()
 	{
-		AppTrackerAndroid.startSession( leatboltApiKey);
+		AppTrackerAndroid.startSession( leadboltApiKey);
 
 	}
-	public void CacheLeatbolt()
+	public void CacheLeadbolt()
 	{
 		AppTrackerAndroid.loadModuleToCache( "inapp" );
 	}
